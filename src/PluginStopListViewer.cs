@@ -1,5 +1,6 @@
 namespace LormeDor.Front.Plugin.StopListViewer
 {
+    using System;
     using System.Threading;
     using System.Windows;
     using Resto.Front.Api;
@@ -32,6 +33,8 @@ namespace LormeDor.Front.Plugin.StopListViewer
             thread.SetApartmentState(ApartmentState.STA);
             thread.Name = "Remains window";
             thread.Start();
+
+            PluginContext.Notifications.ScreenChanged.Subscribe(ProductRemains.LockScreenChecker.Check);
         }
 
         public void Dispose()

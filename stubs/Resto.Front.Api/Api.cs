@@ -6,6 +6,7 @@ namespace Resto.Front.Api
     using System.Collections.Generic;
     using Resto.Front.Api.Data.Assortment;
     using Resto.Front.Api.Data.Common;
+    using Resto.Front.Api.Data.Screens;
 
     /// <summary>
     /// A plug-in's entry class: the host creates it and disposes it when the plug-in unloads.
@@ -32,6 +33,8 @@ namespace Resto.Front.Api
     public interface INotificationService
     {
         IObservable<VoidValue> ProductsRemainingAmountsChanged { get; }
+
+        IObservable<IScreen> ScreenChanged { get; }
     }
 }
 

@@ -7,13 +7,17 @@ namespace Resto.Front.Api
     using System.Reactive.Subjects;
     using Resto.Front.Api.Data.Assortment;
     using Resto.Front.Api.Data.Common;
+    using Resto.Front.Api.Data.Screens;
 
     public class HostStandIn : IOperationService, INotificationService
     {
         private readonly Dictionary<IProduct, decimal> _remainingAmounts = new Dictionary<IProduct, decimal>();
         private readonly Subject<VoidValue> _productsRemainingAmountsChanged = new Subject<VoidValue>();
+        private readonly Subject<IScreen> _screenChanged = new Subject<IScreen>();
 
         public IObservable<VoidValue> ProductsRemainingAmountsChanged => _productsRemainingAmountsChanged;
+
+        public IObservable<IScreen> ScreenChanged => _screenChanged;
 
         public IReadOnlyDictionary<IProduct, decimal> GetProductsRemainingAmounts()
         {
@@ -24,6 +28,11 @@ namespace Resto.Front.Api
         {
             _remainingAmounts[product] = amount;
             _productsRemainingAmountsChanged.OnNext(default(VoidValue));
+        }
+
+        public void ShowScreen(IScreen screen)
+        {
+            _screenChanged.OnNext(screen);
         }
     }
 
