@@ -25,18 +25,14 @@ namespace LormeDor.Front.Plugin.StopListViewer.ProductRemains
 
         public void SetRemainsAsContent()
         {
-            RemainsView remainsView = new RemainsView();
-
-            ContentArea.Content = remainsView;
+            ContentArea.Content = new RemainsView();
 
             SetPositionForRemainsView();
         }
 
         public void SetUncollapseButtonAsContent()
         {
-            UncollapseView uncollapseView = new UncollapseView();
-
-            ContentArea.Content = uncollapseView;
+            ContentArea.Content = new UncollapseView();
 
             SetPositionForUncollapseView();
         }
