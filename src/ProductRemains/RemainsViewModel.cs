@@ -38,7 +38,7 @@ namespace LormeDor.Front.Plugin.StopListViewer.ProductRemains
 
             // Runs after the first load, so the lists are filled before any change notification
             // arrives. The subscription is never disposed.
-            Resto.Front.Api.PluginContext.Notifications.ProductsRemainingAmountsChanged.Subscribe(OnProductRemainsChanged);
+            PluginContext.Notifications.ProductsRemainingAmountsChanged.Subscribe(OnProductRemainsChanged);
         }
 
         public List<Remain> ZeroAmountRemains

@@ -71,7 +71,7 @@ namespace LormeDor.Front.Plugin.StopListViewer.ProductRemains
 
             // GetPixel returns 0x00BBGGRR, so red is in the lowest byte and blue is in the third
             // byte.
-            return System.Windows.Media.Color.FromRgb(
+            return Color.FromRgb(
                 (byte)(pixel & 0x000000FF),
                 (byte)((pixel & 0x0000FF00) >> 8),
                 (byte)((pixel & 0x00FF0000) >> 16));
